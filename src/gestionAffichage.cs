@@ -253,6 +253,7 @@ public class gestionAffichage : MonoBehaviour {
 			if (GUI.Button(new Rect (posXButton2,posYButton,256,128), string.Empty))
 			{
 				etape="menu";
+				gestionSon.sonActif=false;
 			}
 			
 			
