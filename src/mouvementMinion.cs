@@ -35,7 +35,7 @@ public class mouvementMinion : MonoBehaviour {
 		}
 		
 		
-		if (gestionMinion.niveau==0)
+		if (gestionMinion.niveau==0 && fin==false)
 		{
 			Destroy(gameObject);
 			gestionMinion.nbMinion-=1;

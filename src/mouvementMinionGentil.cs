@@ -36,7 +36,7 @@ public class mouvementMinionGentil : MonoBehaviour {
 		}
 		
 		
-		if (gestionMinion.niveau==0)
+		if (gestionMinion.niveau==0 && fin==false)
 		{
 			Destroy(gameObject);
 			gestionMinion.nbMinion-=1;
