@@ -94,7 +94,8 @@ public class Jeu : Partie
 	public void Niveau2_plusRapide_attendLaMiseAJourDuScore_puisLeResultat()
 	{
 		AllerAuNiveau1();
-		var niveau1 = JouerNiveau();
+		var niveau1 = Allures();
+		JouerNiveau();
 		Moteur.Clic(Gauche, Bas);
 		Moteur.Attendre(5.1f);
 		Assert.Equal(1, Compte("sound sonNiveau2"));
@@ -107,9 +108,23 @@ public class Jeu : Partie
 		Moteur.Image();
 		Assert.Single(Minions);
 
-		Assert.True(JouerNiveau().minions > niveau1.minions);
+		var niveau2 = Allures();
+		Assert.True(niveau2.mechant > niveau1.mechant && niveau2.gentil > niveau1.gentil);
+		JouerNiveau();
 		Moteur.Image();
 		Assert.StartsWith("screen: fondMeilleurScore", Ecran);
+	}
+
+	// The speed of the next bad and good minions over log(1 + time since the level began), which
+	// stays the same all through a level.
+	static (float mechant, float gentil) Allures()
+	{
+		var mechant = Prochain<mouvementMinion>();
+		Moteur.Image();
+		var allure = mechant.transSpeed / Mathf.Log(Time.time - gestionMinion.timerVitesse + 1);
+		var gentil = Prochain<mouvementMinionGentil>();
+		Moteur.Image();
+		return (allure, gentil.transSpeed / Mathf.Log(Time.time - gestionMinion.timerVitesse + 1));
 	}
 
 	[Fact]
