@@ -131,13 +131,7 @@ public class Jeu : Partie
 	public void Resultat_laMoyenneDesDeuxNiveaux_leMeilleurScoreEstGardeAvecSonNom()
 	{
 		var fichier = Meilleur("Bob", 50);
-		Demarrer(fichier);
-		Moteur.Clic(Gauche, Bas);
-		Moteur.Attendre(10.2f);
-		var niveau1 = JouerNiveau();
-		Moteur.Clic(Gauche, Bas);
-		Moteur.Attendre(5.1f);
-		var moyenne = (niveau1.pourcentage + JouerNiveau().pourcentage) / 2;
+		var moyenne = (AllerAuNiveau2(fichier) + JouerNiveau().pourcentage) / 2;
 		Moteur.Image();
 		Assert.Equal("screen: fondMeilleurScore | label " + moyenne + "% | text field \"Votre Nom\" (791, 34, 256 x 192) | button skinMenu (694, 152, 256 x 128)", Ecran);
 		Assert.Equal(1, Compte("sound sonMeilleurscore"));
@@ -153,13 +147,7 @@ public class Jeu : Partie
 	[Fact]
 	public void Resultat_sousLeMeilleurScore_lEcranDesScoresPuisLeMenu()
 	{
-		Demarrer(Meilleur("Bob", 100));
-		Moteur.Clic(Gauche, Bas);
-		Moteur.Attendre(10.2f);
-		var niveau1 = JouerNiveau();
-		Moteur.Clic(Gauche, Bas);
-		Moteur.Attendre(5.1f);
-		var moyenne = (niveau1.pourcentage + JouerNiveau(4).pourcentage) / 2;
+		var moyenne = (AllerAuNiveau2(Meilleur("Bob", 100)) + JouerNiveau(4).pourcentage) / 2;
 		Moteur.Image();
 		Assert.Equal("screen: fondEcranDesScores | label " + moyenne + "% | button skinMenu (682, 256, 256 x 128)", Ecran);
 		Assert.Equal(1, Compte("sound sonEcranScore"));
@@ -178,7 +166,6 @@ public class Jeu : Partie
 		Moteur.Clic(Gauche, Bas);
 		Moteur.Image();
 		Assert.StartsWith("screen: fondNiveau1", Ecran);
-		Moteur.Clic(Droite, Bas);
 		JouerNiveau();
 		Moteur.Clic(Gauche, Bas);
 		Moteur.Attendre(5.1f);

@@ -43,19 +43,21 @@ public abstract class Partie
 	protected string[] Lignes { get { return sortie.ToString().Split('\n'); } }
 	protected int Compte(string ligne) { return Lignes.Count(l => l == ligne); }
 
-	protected void AllerAuNiveau1()
+	protected void AllerAuNiveau1(string fichier = null)
 	{
-		Demarrer();
+		Demarrer(fichier);
 		Moteur.Clic(Gauche, Bas);
 		Moteur.Attendre(10.2f);
 	}
 
-	protected void AllerAuNiveau2()
+	// Gives the percentage earned in level 1.
+	protected int AllerAuNiveau2(string fichier = null)
 	{
-		AllerAuNiveau1();
-		JouerNiveau();
+		AllerAuNiveau1(fichier);
+		var pourcentage = JouerNiveau().pourcentage;
 		Moteur.Clic(Gauche, Bas);
 		Moteur.Attendre(5.1f);
+		return pourcentage;
 	}
 
 	protected static IEnumerable<GameObject> Minions
