@@ -9,8 +9,6 @@ public static class Exemple
 	public static void CreerScene()
 	{
 		Moteur.Reinitialiser();
-		Screen.width = 1024;
-		Screen.height = 768;
 
 		// Looks down on the grid of holes, x 0 to 120 and z 0 to 80.
 		var camera = new GameObject("camera");
