@@ -110,9 +110,8 @@ public class mouvementMinion : MonoBehaviour {
 		RaycastHit hit;
 		Ray vectCameraSouris = Camera.main.ScreenPointToRay(Input.mousePosition);
 
-        // Any raycast hit counts, whatever the collider belongs to, and toucher is static across
-        // all bad minions.
-        if(Physics.Raycast(vectCameraSouris, out hit))
+        // Only a hit on this minion counts; toucher is static across all bad minions.
+        if(Physics.Raycast(vectCameraSouris, out hit) && hit.collider.gameObject==gameObject)
         	{
 			audio.PlayOneShot(tapeViolet);
             if (hit.collider != null)

@@ -106,8 +106,8 @@ public class mouvementMinionGentil : MonoBehaviour {
 		RaycastHit hit;
 		Ray vectCameraSouris = Camera.main.ScreenPointToRay(Input.mousePosition);
 
-        // Any hit takes a point; toucher is static and shared by every good minion.
-        if(Physics.Raycast(vectCameraSouris, out hit))
+        // A hit on this minion takes a point; toucher is static and shared by every good minion.
+        if(Physics.Raycast(vectCameraSouris, out hit) && hit.collider.gameObject==gameObject)
         	{
 			audio.PlayOneShot(tapeJaune);
             if (hit.collider != null)

@@ -64,6 +64,15 @@ public class Jeu : Partie
 		Cliquer(Prochain<mouvementMinionGentil>());
 		Assert.Equal(0, gestionAffichage.score);
 		Assert.Contains("sound tapeJaune", Lignes);
+		// A click on the scenery is no hit for the minion that is out.
+		var decor = new GameObject("decor");
+		decor.transform.position = new Vector3(20, 0, 20);
+		decor.AddComponent<Collider>();
+		Prochain<mouvementMinion>();
+		Cliquer(decor.transform);
+		Prochain<mouvementMinionGentil>();
+		Cliquer(decor.transform);
+		Assert.Equal(0, gestionAffichage.score);
 		Moteur.Image();
 		Assert.Matches(@"^screen: fondNiveau1 \| label -?\d+% \| label \d+s$", Ecran);
 
