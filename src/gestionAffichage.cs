@@ -16,8 +16,8 @@ public class gestionAffichage : MonoBehaviour {
 	public static bool actuAffichageScore = false;
 	public static int scoreNiveau1;
 	public static int scoreNiveau2;
-	public static int mimionMéchantSortieNiveau1;
-	public static int mimionMéchantSortieNiveau2;
+	public static int minionMechantSortieNiveau1;
+	public static int minionMechantSortieNiveau2;
 	public static string etape="menu";
 	public static int score;
 	public static bool actuScore;
@@ -240,7 +240,7 @@ public class gestionAffichage : MonoBehaviour {
 			case "fin niveau1":
 			// Kept because gestionMinion resets the shared counter before level 2, and the final
 			// average needs the level 1 count.
-			mimionMéchantSortieNiveau1=gestionMinion.minionMechantSortie;
+			minionMechantSortieNiveau1=gestionMinion.minionMechantSortie;
 			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height), fondFinNiveau1);
 			GUI.Label(new Rect((Screen.width/3)*2,(Screen.height/7)*5, (Screen.width/4), (Screen.height/4)), (scoreNiveau1*100/gestionMinion.minionMechantSortie) + "%", policeTransition);
 			GUI.skin=skinContinuer;
@@ -298,11 +298,11 @@ public class gestionAffichage : MonoBehaviour {
 			
 			
 			case "fin niveau2":
-			mimionMéchantSortieNiveau2=gestionMinion.minionMechantSortie;
+			minionMechantSortieNiveau2=gestionMinion.minionMechantSortie;
 			saveScore=PlayerPrefs.GetInt("HighScore");
 			// Averages the two level percentages with integer division, for example (80 + 91) / 2
 			// = 85; a tie with the stored best also counts as a new best.
-			if (saveScore <= (((scoreNiveau1*100/mimionMéchantSortieNiveau1) + (scoreNiveau2*100/mimionMéchantSortieNiveau2))/2))
+			if (saveScore <= (((scoreNiveau1*100/minionMechantSortieNiveau1) + (scoreNiveau2*100/minionMechantSortieNiveau2))/2))
 			{
 				etape = "meilleur score";
 				gestionSon.sonActif=false;
@@ -319,7 +319,7 @@ public class gestionAffichage : MonoBehaviour {
 			
 			case "ecran des scores":
 			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height), fondEcranDesScores);
-			GUI.Label(new Rect((Screen.width/4)*3,Screen.height/17, (Screen.width/4), (Screen.height/4)),(((scoreNiveau1*100/mimionMéchantSortieNiveau1) + (scoreNiveau2*100/mimionMéchantSortieNiveau2))/2)+ "%", policeTransition);
+			GUI.Label(new Rect((Screen.width/4)*3,Screen.height/17, (Screen.width/4), (Screen.height/4)),(((scoreNiveau1*100/minionMechantSortieNiveau1) + (scoreNiveau2*100/minionMechantSortieNiveau2))/2)+ "%", policeTransition);
 			GUI.skin=skinMenu;
 			if (GUI.Button(new Rect (posXButton2,Screen.height/3,256,128),string.Empty))
 			{
@@ -341,7 +341,7 @@ public class gestionAffichage : MonoBehaviour {
 			}
 			
 			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height), fondMeilleurScore);
-			GUI.Label(new Rect((Screen.width/9)*4,(Screen.height/22), (Screen.width/4), (Screen.height/4)),(((scoreNiveau1*100/mimionMéchantSortieNiveau1) + (scoreNiveau2*100/mimionMéchantSortieNiveau2))/2)+ "%", policeTransition);
+			GUI.Label(new Rect((Screen.width/9)*4,(Screen.height/22), (Screen.width/4), (Screen.height/4)),(((scoreNiveau1*100/minionMechantSortieNiveau1) + (scoreNiveau2*100/minionMechantSortieNiveau2))/2)+ "%", policeTransition);
 			
 			nom= GUI.TextField(new Rect((Screen.width/9)*7,(Screen.height/22), (Screen.width/4), (Screen.height/4)),nom, policeTransition);
 			
@@ -349,7 +349,7 @@ public class gestionAffichage : MonoBehaviour {
 			if (GUI.Button(new Rect ((Screen.width/7)*3+(Screen.width/4),(Screen.height/10)*2,256,128),string.Empty))
 			{
 			etape="menu";
-			saveScore=(((scoreNiveau1*100/mimionMéchantSortieNiveau1) + (scoreNiveau2*100/mimionMéchantSortieNiveau2))/2);
+			saveScore=(((scoreNiveau1*100/minionMechantSortieNiveau1) + (scoreNiveau2*100/minionMechantSortieNiveau2))/2);
 			PlayerPrefs.SetString("HighScoreName" , nom);
 			PlayerPrefs.SetInt("HighScore",saveScore);
 			PlayerPrefs.Save();
